@@ -1,0 +1,252 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Widget;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+using ZimbabweLawsApplication.Model;
+using System.Threading.Tasks;
+using ZimbabweLawsApplication.Helpers;
+using ZimbabweLawsApplication.DatabaseR;
+using ZimbabweLawsApplication.Model.NonEntity;
+using Java.Lang;
+using Android.Content.PM;
+using Android.Views;
+using Android.Webkit;
+using Android.Net;
+using Android.Graphics;
+using System;
+using System.Linq;
+using Android.Text;
+namespace ZimbabweLawsApplication
+{
+    [Activity(Label = "Updates", Theme = "@style/CustomActionTheme", ScreenOrientation = ScreenOrientation.Portrait)]
+    public class UpdatesListActivity : Activity
+    {
+        private Android.Widget.ScrollView scrRoot;
+        private Android.Widget.LinearLayout lnlaRoot;
+        private Android.Widget.TextView lblHeading;
+        private Android.Widget.Button btnNext;
+        private Android.Widget.Button btnPrevious;
+        private System.Collections.Generic.List<InstalledUpdates> installedUpdates;
+        System.Collections.Generic.List<Model.NonEntity.SearchResult> updateListAsSearchResult;
+        private ProgressBar progressBar;
+        private string jsonStringUpdateListData;
+        private bool hideActionBarGinger;
+        private UserSettings currentSettings;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            currentSettings = Database.GetSettings(this);
+
+            if (currentSettings.IsHigherThanJellyBean)
+            {
+                ActionBar.SetDisplayShowCustomEnabled(true);
+                Helper.SetActionBarKitKat(this);
+                hideActionBarGinger = true;
+            }
+
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.UpdatesList);
+
+            try
+            {
+                FindViews();
+            }
+            catch
+            {
+                var myAlert = new AlertDialog.Builder(this);
+                myAlert.SetMessage("Sorry. If error persists, please try re-downloading the mobile application");
+                myAlert.SetTitle("Error Occured");
+                myAlert.SetCancelable(false);
+                myAlert.SetNeutralButton("Close", (o, e) =>
+                {
+                    this.Finish();
+                });
+                myAlert.Show();
+            }
+        }
+
+        private string GetdataString()
+        {
+            string replaws = "http://zw.meltetia.example/myrightupdates/update";
+            return Helper.GetJsonWeb(this, replaws);
+
+        }
+
+
+
+        private async void DownloadStringData()
+        {
+            updateListAsSearchResult = new List<SearchResult>();
+            installedUpdates = Database.GetInstalledUpdates(this);
+            jsonStringUpdateListData = "";
+            var data = new Task<string>(GetdataString);
+            data.Start();
+            jsonStringUpdateListData = await data;
+
+            if (jsonStringUpdateListData != null && jsonStringUpdateListData.Length > 0)
+            {
+                updateListAsSearchResult = new List<SearchResult>();
+                var list = new Task<List<SearchResult>>(SortData);
+                list.Start();
+                updateListAsSearchResult = await list;
+
+                if (updateListAsSearchResult.Count > 0)
+                {
+                    var viewsFromLinLayout = new Task<LinearLayout>(SetLinLayout);
+                    viewsFromLinLayout.Start();
+                    // Kick off background work using await
+                    LinearLayout linearLayout = await viewsFromLinLayout;
+                    lnlaRoot.AddView(linearLayout);
+
+                } else
+                {
+                    lnlaRoot.AddView(ViewsHelper.GetTextView(this, "No Updates have been made available at the moment", Color.White, Helper.LayoutParamsHelp.MatchParent, Helper.LayoutParamsHelp.WrapContent, false, new List<int> { 10, 10, 10, 10 }, false));
+                }
+                lblHeading.Text = "Online Updates";
+                progressBar.Visibility = ViewStates.Gone;
+
+            } else
+            {
+
+                lnlaRoot.AddView(ViewsHelper.GetTextView(this, "No Updates have been made available at the moment", Color.White, Helper.LayoutParamsHelp.MatchParent, Helper.LayoutParamsHelp.WrapContent, false, new List<int> { 10, 10, 10, 10 }, false));
+
+            }
+
+        }
+
+        private LinearLayout SetLinLayout()
+        {
+
+            LinearLayout currentLinLayout = new LinearLayout(this);
+
+            foreach (var searchResult in updateListAsSearchResult)
+            {
+                currentLinLayout.AddView(ViewsHelper.GetViewsForSearchResult(this, searchResult, true));
+            }
+
+            return currentLinLayout;
+        }
+
+
+        private System.Collections.Generic.List<SearchResult> SortData()
+        {
+
+            var searchResults = new System.Collections.Generic.List<SearchResult>();
+            var jsonUpdateList = new JsonUpdateList();
+            JsonConvert.PopulateObject(jsonStringUpdateListData, jsonUpdateList);
+
+            if (jsonUpdateList.updateList.Count() > 0)
+            {
+                foreach (var item in jsonUpdateList.updateList)
+                {
+                    searchResults.Add(new SearchResult { RepLawId = item.updateNumber, ReplawTitle = item.updateDate, SnippetExtract = item.updateNotice });
+                }
+
+
+
+                if (installedUpdates.Count > 0)
+                {
+                    foreach (var installedUpdate in installedUpdates)
+                    {
+                        searchResults.Remove(searchResults.FirstOrDefault(u => u.RepLawId == installedUpdate.UpdateNumber));
+                    }
+                }
+            }
+
+            return searchResults;
+        }
+
+        private async void FindViews()
+        {
+            var actionBarLayout = FindViewById<LinearLayout>(Resource.Id.ActionBar);
+
+
+            if (hideActionBarGinger)
+            {
+                actionBarLayout.Visibility = ViewStates.Gone;
+                var lnlaRootGinger = FindViewById<LinearLayout>(Resource.Id.updateListGingerSoda);
+
+                lnlaRootGinger.WeightSum = 90;
+            } else
+            {
+                var facebookPage = FindViewById<RelativeLayout>(Resource.Id.btnFaceBookRepLaw);
+                var twitterPage = FindViewById<RelativeLayout>(Resource.Id.btnTwitterRepLaw);
+                var btnDownloadRepLaw = FindViewById<RelativeLayout>(Resource.Id.btnDownloadRepLaw);
+                facebookPage.Click += (o, e) =>
+                {
+                    var uri = Android.Net.Uri.Parse("https://www.facebook.com/MelteTia/");
+                    var intent = new Intent(Intent.ActionView, uri);
+                    StartActivity(intent);
+                };
+
+                twitterPage.Click += (o, e) =>
+                {
+                    var uri = Android.Net.Uri.Parse("https://twitter.com/MelteTia");
+                    var intent = new Intent(Intent.ActionView, uri);
+                    StartActivity(intent);
+                };
+
+                btnDownloadRepLaw.Click += (o, e) =>
+                {
+                    var uri = Android.Net.Uri.Parse("https://play.google.com/store/apps/details?id=org.meltetia.period_and_school_calender");
+                    var intent = new Intent(Intent.ActionView, uri);
+                    StartActivity(intent);
+                };
+            }
+
+            progressBar = FindViewById<ProgressBar>(Resource.Id.progressPdfList);
+            progressBar.Visibility = ViewStates.Visible;
+            scrRoot = FindViewById<Android.Widget.ScrollView>(Resource.Id.scrlaMain);
+            lnlaRoot = FindViewById<Android.Widget.LinearLayout>(Resource.Id.lnlaMain);
+            lblHeading = FindViewById<Android.Widget.TextView>(Resource.Id.lblHeadingUpdate);
+            lblHeading.Text = "Connecting to the Internet, Please wait";
+            btnNext = FindViewById<Android.Widget.Button>(Resource.Id.btnNextRepLaw);
+            btnNext.Visibility = ViewStates.Gone;
+            btnPrevious = FindViewById<Android.Widget.Button>(Resource.Id.btnPreviousRepLaw);
+            btnPrevious.Visibility = ViewStates.Gone;
+            updateListAsSearchResult = new System.Collections.Generic.List<SearchResult>();
+            installedUpdates = Database.GetInstalledUpdates(this);
+            jsonStringUpdateListData = "";
+            var data = new Task<string>(GetdataString);
+            data.Start();
+            jsonStringUpdateListData = await data;
+
+            if (jsonStringUpdateListData != null && jsonStringUpdateListData.Length > 0)
+            {
+                updateListAsSearchResult = new System.Collections.Generic.List<SearchResult>();
+                var list = new Task<System.Collections.Generic.List<SearchResult>>(SortData);
+                list.Start();
+                updateListAsSearchResult = await list;
+
+                if (updateListAsSearchResult.Count > 0)
+                {
+                    var viewsFromLinLayout = new Task<LinearLayout>(SetLinLayout);
+                    viewsFromLinLayout.Start();
+                    // Kick off background work using await
+                    LinearLayout linearLayout = await viewsFromLinLayout;
+                    lnlaRoot.AddView(linearLayout);
+
+                } else
+                {
+                    lnlaRoot.AddView(ViewsHelper.GetTextView(this, "No Updates have been made available at the moment", Color.White, Helper.LayoutParamsHelp.MatchParent, Helper.LayoutParamsHelp.WrapContent, false, new List<int> { 10, 10, 10, 10 }, false));
+                }
+                lblHeading.Text = "Online Updates";
+                progressBar.Visibility = ViewStates.Gone;
+            }
+            else
+            {
+                lnlaRoot.AddView(ViewsHelper.GetTextView(this, "No Updates have been made available at the moment", Color.White, Helper.LayoutParamsHelp.MatchParent, Helper.LayoutParamsHelp.WrapContent, false, new List<int> { 10, 10, 10, 10 }, false));
+
+            }
+
+
+
+
+
+        }
+    }
+
+
+}

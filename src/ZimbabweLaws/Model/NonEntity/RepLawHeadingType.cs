@@ -1,0 +1,13 @@
+using Android.Content;
+
+namespace ZimbabweLawsApplication.Model.NonEntity
+{
+    public enum TypesOfRepLawHeading
+    {
+        MainHeading,
+        SubHeading,
+        SubSubHeading,
+        Normal
+    }
+
+}
