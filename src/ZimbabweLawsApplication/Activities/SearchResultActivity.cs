@@ -14,7 +14,6 @@ using ZimbabweLawsApplication.Model;
 using ZimbabweLawsApplication.Model.NonEntity;
 using static ZimbabweLawsApplication.Helpers.Helper;
 using Android.Content;
-using ZimbabweLawsApplication.Helpers.Converters;
 using ZimbabweLawsApplication.DatabaseR;
 
 namespace ZimbabweLawsApplication
@@ -171,7 +170,7 @@ namespace ZimbabweLawsApplication
                 progressBar.Visibility = ViewStates.Gone;
                 lblHeading.Text = "SEARCH RESULTS";
                 lnlaRoot.AddView(
-                    ViewsHelper.GetTextView(this, string.Format("Sorry, No results where found for {0}, try using exact terms", searchTerm), Color.White, Helper.LayoutParamsHelp.Wrap, Helper.LayoutParamsHelp.MatchXDp,
+                    ViewsHelper.GetTextView(this, string.Format("Sorry, No results where found for {0}, try using exact terms", searchTerm), Color.White, Helper.LayoutParamsHelp.WrapContent, Helper.LayoutParamsHelp.WrapContent,
                                                 false, new List<int>() { 10, 10, 10, 10 }, false));
             }
         }

@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using ZimbabweLawsApplication.CustomFonts;
 using ZimbabweLawsApplication.DatabaseR;
 using System.Threading.Tasks;
 using ZimbabweLawsApplication.Model;

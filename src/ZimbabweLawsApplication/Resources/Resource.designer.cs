@@ -169,6 +169,9 @@ namespace ZimbabweLawsApplication
 			// aapt resource value: 0x7f06001c
 			public const int About_lblTermsAndConditions = 2131099676;
 			
+			// aapt resource value: 0x7f06003e
+			public const int ActionBar = 2131099710;
+			
 			// aapt resource value: 0x7f060010
 			public const int ActionBarGinger_btnFacebook = 2131099664;
 			
@@ -198,6 +201,12 @@ namespace ZimbabweLawsApplication
 			
 			// aapt resource value: 0x7f060026
 			public const int ActionlnlaMainContent = 2131099686;
+			
+			// aapt resource value: 0x7f06003f
+			public const int AltReplawListItem_MainLinearLayout = 2131099711;
+			
+			// aapt resource value: 0x7f060040
+			public const int AltReplawListItem_NameTextView = 2131099712;
 			
 			// aapt resource value: 0x7f060024
 			public const int CategoryListView_lblName = 2131099684;
@@ -268,6 +277,48 @@ namespace ZimbabweLawsApplication
 			// aapt resource value: 0x7f06003b
 			public const int Terms_lblTermsText = 2131099707;
 			
+			// aapt resource value: 0x7f060041
+			public const int Title = 2131099713;
+			
+			// aapt resource value: 0x7f060042
+			public const int btnAnswer = 2131099714;
+			
+			// aapt resource value: 0x7f060043
+			public const int btnDownloadRepLaw = 2131099715;
+			
+			// aapt resource value: 0x7f060044
+			public const int btnFaceBookRepLaw = 2131099716;
+			
+			// aapt resource value: 0x7f060045
+			public const int btnNext = 2131099717;
+			
+			// aapt resource value: 0x7f060046
+			public const int btnNextRepLaw = 2131099718;
+			
+			// aapt resource value: 0x7f060047
+			public const int btnPrevious = 2131099719;
+			
+			// aapt resource value: 0x7f060048
+			public const int btnPreviousRepLaw = 2131099720;
+			
+			// aapt resource value: 0x7f060049
+			public const int btnSearch = 2131099721;
+			
+			// aapt resource value: 0x7f06004a
+			public const int btnTwitterRepLaw = 2131099722;
+			
+			// aapt resource value: 0x7f06004b
+			public const int calanderButton = 2131099723;
+			
+			// aapt resource value: 0x7f06004c
+			public const int ckbxUnderstand = 2131099724;
+			
+			// aapt resource value: 0x7f06004d
+			public const int facebook = 2131099725;
+			
+			// aapt resource value: 0x7f06004e
+			public const int fbLayout = 2131099726;
+			
 			// aapt resource value: 0x7f060017
 			public const int imageView1 = 2131099671;
 			
@@ -279,6 +330,18 @@ namespace ZimbabweLawsApplication
 			
 			// aapt resource value: 0x7f060016
 			public const int imageView4 = 2131099670;
+			
+			// aapt resource value: 0x7f06004f
+			public const int initialText = 2131099727;
+			
+			// aapt resource value: 0x7f060050
+			public const int lblHeading = 2131099728;
+			
+			// aapt resource value: 0x7f060051
+			public const int lblHeadingUpdate = 2131099729;
+			
+			// aapt resource value: 0x7f060052
+			public const int lblTerms = 2131099730;
 			
 			// aapt resource value: 0x7f060013
 			public const int linearLayout1 = 2131099667;
@@ -319,8 +382,20 @@ namespace ZimbabweLawsApplication
 			// aapt resource value: 0x7f060006
 			public const int linearLayout9 = 2131099654;
 			
+			// aapt resource value: 0x7f060053
+			public const int lnlaMain = 2131099731;
+			
+			// aapt resource value: 0x7f060054
+			public const int mainLinear = 2131099732;
+			
+			// aapt resource value: 0x7f060055
+			public const int otherApps = 2131099733;
+			
 			// aapt resource value: 0x7f06002f
 			public const int progressBar = 2131099695;
+			
+			// aapt resource value: 0x7f060056
+			public const int progressPdfList = 2131099734;
 			
 			// aapt resource value: 0x7f060018
 			public const int relativeLayout1 = 2131099672;
@@ -337,17 +412,38 @@ namespace ZimbabweLawsApplication
 			// aapt resource value: 0x7f060015
 			public const int relativeLayout5 = 2131099669;
 			
+			// aapt resource value: 0x7f060057
+			public const int scrlaMain = 2131099735;
+			
+			// aapt resource value: 0x7f060058
+			public const int scrollRoot = 2131099736;
+			
 			// aapt resource value: 0x7f060019
 			public const int scrollView1 = 2131099673;
 			
 			// aapt resource value: 0x7f060012
 			public const int scrollView2 = 2131099666;
 			
+			// aapt resource value: 0x7f060059
+			public const int settingsTwitter = 2131099737;
+			
 			// aapt resource value: 0x7f060009
 			public const int textView1 = 2131099657;
 			
 			// aapt resource value: 0x7f06002b
 			public const int textView2 = 2131099691;
+			
+			// aapt resource value: 0x7f06005a
+			public const int twitter = 2131099738;
+			
+			// aapt resource value: 0x7f06005b
+			public const int twitterLayout = 2131099739;
+			
+			// aapt resource value: 0x7f06005c
+			public const int txtSearchBox = 2131099740;
+			
+			// aapt resource value: 0x7f06005d
+			public const int updateListGingerSoda = 2131099741;
 			
 			static Id()
 			{
@@ -368,8 +464,14 @@ namespace ZimbabweLawsApplication
 			// aapt resource value: 0x7f030000
 			public const int AboutView = 2130903040;
 			
+			// aapt resource value: 0x7f03000b
+			public const int ActionBar = 2130903051;
+			
 			// aapt resource value: 0x7f030001
 			public const int ActionBarView = 2130903041;
+			
+			// aapt resource value: 0x7f03000c
+			public const int AlternateLayoutRepLawListItem = 2130903052;
 			
 			// aapt resource value: 0x7f030002
 			public const int CatergoryListView = 2130903042;
@@ -389,14 +491,29 @@ namespace ZimbabweLawsApplication
 			// aapt resource value: 0x7f030007
 			public const int SearchResultView = 2130903047;
 			
+			// aapt resource value: 0x7f03000d
+			public const int SearchResultsScreenMain = 2130903053;
+			
+			// aapt resource value: 0x7f03000e
+			public const int SearchScreenMain = 2130903054;
+			
 			// aapt resource value: 0x7f030008
 			public const int SearchView = 2130903048;
+			
+			// aapt resource value: 0x7f03000f
+			public const int SplashScreenMain = 2130903055;
 			
 			// aapt resource value: 0x7f030009
 			public const int SplashView = 2130903049;
 			
+			// aapt resource value: 0x7f030010
+			public const int TermsScreenMain = 2130903056;
+			
 			// aapt resource value: 0x7f03000a
 			public const int TermsView = 2130903050;
+			
+			// aapt resource value: 0x7f030011
+			public const int UpdatesList = 2130903057;
 			
 			static Layout()
 			{

@@ -149,7 +149,7 @@ namespace ZimbabweLawsApplication.Helpers
             {
                 foreach(OrderedHeadingRepLawContent heading in ordered)
                 {
-                    if (heading.TypesOfHeading == TypesOfRepLawHeading.Heading)
+                    if (heading.TypesOfHeading == TypesOfRepLawHeading.MainHeading)
                     {
                         layout.AddView(GetTextView(activity, heading.Heading, Color.Rgb(0, 0, 0), Helper.LayoutParamsHelp.MatchParent, Helper.LayoutParamsHelp.WrapContent, true, new List<int> { 0, 35, 0, 0 }, false));
                         continue;
