@@ -200,6 +200,7 @@ namespace ZimbabweLawsApplication.Helpers
 
                             checkPoint += orderedHeadingRepLawContents[i].Heading;
                         }
+                    }
 
                         if (i + 1 == orderedHeadingRepLawContents.Count)
                         {
@@ -220,7 +221,6 @@ namespace ZimbabweLawsApplication.Helpers
 
                             }
                         }
-                    }
 
 
 
