@@ -69,7 +69,7 @@ namespace ZimbabweLawsApplication
 
         private string GetdataString()
         {
-            string replaws = "http://zw.meltetia.example/myrightupdates/update";
+            string replaws = MyEnvironment.UpdateListUrl;
             return Helper.GetJsonWeb(this, replaws);
 
         }
