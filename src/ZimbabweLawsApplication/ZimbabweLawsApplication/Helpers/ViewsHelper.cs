@@ -196,8 +196,11 @@ namespace ZimbabweLawsApplication.Helpers
             }
             else if (isUpdateCalling)
             {
-                idForProductGlobal = idForProduct.ToString();
-                activityGlobal = activity;
+                button.Click += (o, e) =>
+                {
+                    idForProductGlobal = idForProduct.ToString();
+                    activityGlobal = activity;
+                };
                 button.Click += Button_ClickForUpdateCalling;
             }
             else
@@ -235,7 +238,7 @@ namespace ZimbabweLawsApplication.Helpers
             string jsonFeed = "";
             using (System.Net.WebClient client = new System.Net.WebClient())
             {
-                string url = "https://updates.example/myrightupdates/" + idForProductGlobal;
+                string url = MyEnvironment.UpdateUrl + idForProductGlobal;
                 System.Uri URL = new System.Uri(url);
                 client.DownloadStringCompleted += (x, y) =>
                 {
