@@ -29,7 +29,6 @@ namespace Android.Graphics
 
     public enum TypefaceStyle
     {
-        Normal = 0,
         Bold = 1
     }
 

@@ -200,7 +200,7 @@ namespace Android.Host
         {
             var dialog = Dialog;
             Dialog = null;
-            dialog?.Neutral?.Invoke(dialog, new DialogClickEventArgs(-3));
+            dialog?.Neutral?.Invoke(dialog, new DialogClickEventArgs());
         }
 
         private void Crash(Exception e)
