@@ -21,8 +21,6 @@ namespace Android.App
 
     public class Activity : Context
     {
-        private View contentView;
-
         public Activity()
         {
             ActionBar = new ActionBar(this);
@@ -32,7 +30,7 @@ namespace Android.App
 
         public Intent Intent { get; set; }
 
-        internal View ContentView => contentView;
+        internal View ContentView { get; private set; }
 
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
@@ -48,9 +46,9 @@ namespace Android.App
 
         public bool RequestWindowFeature(WindowFeatures featureId) => true;
 
-        public void SetContentView(int layoutResID) => contentView = LayoutInflater.From(this).Inflate(layoutResID, null, false);
+        public void SetContentView(int layoutResID) => ContentView = LayoutInflater.From(this).Inflate(layoutResID, null, false);
 
-        public T FindViewById<T>(int id) where T : View => (T)(ActionBar.CustomView?.Find(id) ?? contentView?.Find(id));
+        public T FindViewById<T>(int id) where T : View => (T)(ActionBar.CustomView?.Find(id) ?? ContentView?.Find(id));
 
         internal void Create() => OnCreate(null);
 

@@ -24,6 +24,7 @@ namespace Android.Host
         private readonly List<string> messages = new List<string>();
         private readonly List<View> shown = new List<View>();
         private Assembly app;
+        private Type resource;
 
         public Phone(int apiLevel = 19)
         {
@@ -62,6 +63,7 @@ namespace Android.Host
         public void StartApp(Assembly appAssembly)
         {
             app = appAssembly;
+            resource = app.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null);
             Closed = false;
             StartActivity(new Intent(null, app.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)));
         }
@@ -210,7 +212,7 @@ namespace Android.Host
             Closed = true;
         }
 
-        private Type ResourceClass(string kind) => app.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null).GetNestedType(kind);
+        private Type ResourceClass(string kind) => resource.GetNestedType(kind);
 
         private string ResourceName(string kind, int id) => ResourceClass(kind)?.GetFields().FirstOrDefault(f => (int)f.GetValue(null) == id)?.Name;
 
