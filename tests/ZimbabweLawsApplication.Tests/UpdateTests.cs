@@ -96,5 +96,24 @@ namespace ZimbabweLawsApplication.Tests
             Assert.Contains("\"No Updates have been made available at the moment\"", screen);
             Assert.Contains("== Main Menu ==", Do("ok"));
         }
+
+        [Fact]
+        public void AListThatCannotBeReadGivesTheErrorDialog()
+        {
+            int port = FreePort();
+            var server = ZimbabweLaws.UpdateServer.UpdateServer.Start(port);
+            try
+            {
+                PointAt(port);
+                MyEnvironment.UpdateListUrl = MyEnvironment.UpdateUrl + "1";
+                OpenMainMenu();
+                Assert.Contains("[Dialog] Error Occured: Sorry. If error persists, please try re-downloading the mobile application", Do("tap Main_btnUpdates"));
+                Assert.Contains("== Main Menu ==", Do("ok"));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
     }
 }

@@ -35,7 +35,7 @@ namespace ZimbabweLawsApplication
         private bool hideActionBarGinger;
         private UserSettings currentSettings;
 
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             currentSettings = Database.GetSettings(this);
 
@@ -51,7 +51,7 @@ namespace ZimbabweLawsApplication
 
             try
             {
-                FindViews();
+                await FindViews();
             }
             catch
             {
@@ -158,7 +158,7 @@ namespace ZimbabweLawsApplication
             return searchResults;
         }
 
-        private async void FindViews()
+        private async Task FindViews()
         {
             var actionBarLayout = FindViewById<LinearLayout>(Resource.Id.ActionBar);
 
