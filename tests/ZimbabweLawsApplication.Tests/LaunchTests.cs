@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using Xunit;
 
 namespace ZimbabweLawsApplication.Tests
@@ -33,6 +34,15 @@ namespace ZimbabweLawsApplication.Tests
             screen = new Android.Host.Phone().Launch(App);
             Assert.Contains("== Main Menu ==", screen);
             Assert.DoesNotContain("Terms and Conditions", screen);
+
+            // leaving and coming back to the splash while it waits: the main menu opens once
+            Phone = new Android.Host.Phone();
+            Phone.Run(() =>
+            {
+                Phone.StartApp(App);
+                typeof(Android.App.Activity).GetMethod("Resume", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Phone.Top, null);
+            });
+            Assert.Contains("(app closed)", Do("back"));
         }
 
         [Fact]

@@ -64,6 +64,7 @@ namespace ZimbabweLawsApplication
 
             if (hasNotBeenRun)
             {
+                hasNotBeenRun = false;
                 bool setText = Database.SetInitialText(this);
                 if (setText)
                 {
@@ -117,8 +118,6 @@ namespace ZimbabweLawsApplication
                 {
                     this.StartActivity(typeof(TermsActivity));
                 }
-
-                hasNotBeenRun = false;
             }
         }
 
