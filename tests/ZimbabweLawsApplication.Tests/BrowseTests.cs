@@ -1,6 +1,9 @@
+using System;
 using System.Linq;
 using Xunit;
+using ZimbabweLawsApplication.DatabaseR;
 using ZimbabweLawsApplication.Helpers;
+using ZimbabweLawsApplication.Model;
 using ZimbabweLawsApplication.Model.NonEntity;
 
 namespace ZimbabweLawsApplication.Tests
@@ -27,6 +30,19 @@ namespace ZimbabweLawsApplication.Tests
 
             Assert.Contains("== List of RepLaw ==", Do("back"));
             Assert.Contains("== Select Category ==", Do("back"));
+        }
+
+        [Fact]
+        public void ALawThatCannotBeShownGivesTheErrorDialog()
+        {
+            OpenMainMenu();
+            Database.InsertRepLaw(Phone.Top, new RepLaw { Title = "Without Text", Category = "Title 1 : Children" });
+            Do("tap Main_btnRepLaw");
+            int row = Array.IndexOf(Texts(Do("item Category_lstView 0"), "AltReplawListItem_NameTextView"), "Without Text");
+
+            string screen = Do("item ReplawsList_lstView " + row);
+            Assert.Contains("[Dialog] Error Occured: Sorry. If error persists, please try re-downloading the mobile application", screen);
+            Assert.Contains("== List of RepLaw ==", Do("ok"));
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace ZimbabweLawsApplication
         TextView lblTitle;
         bool hideActionBarGinger;
         UserSettings currentSettings;
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {
             currentSettings = Database.GetSettings(this);
             if (currentSettings.IsHigherThanJellyBean)
@@ -36,7 +36,7 @@ namespace ZimbabweLawsApplication
             try
             {
                 repLawId = Intent.GetIntExtra("Id", 358);
-                FindViewsSetContent();
+                await FindViewsSetContent();
             }
             catch (Exception)
             {
@@ -49,7 +49,7 @@ namespace ZimbabweLawsApplication
             }
         }
 
-        void FindViewsSetContent()
+        async Task FindViewsSetContent()
         {
             LinearLayout actionBarGinger = FindViewById<LinearLayout>(Resource.Id.ActionBarLinarLayoutGingerBread);
             if (hideActionBarGinger)
@@ -90,10 +90,10 @@ namespace ZimbabweLawsApplication
             lblTitle = FindViewById<TextView>(Resource.Id.RepLawOffline_lblTitle);
             lnlaRoot = FindViewById<LinearLayout>(Resource.Id.RepLawOffline_lnlaRoot);
 
-            SetRepLaw();
+            await SetRepLaw();
         }
 
-        public async void SetRepLaw()
+        public async Task SetRepLaw()
         {
             Task<string> taskTitle = new Task<string>(ReplawGet);
             taskTitle.Start();
