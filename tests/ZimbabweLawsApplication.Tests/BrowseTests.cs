@@ -60,6 +60,8 @@ namespace ZimbabweLawsApplication.Tests
         [InlineData("== Only Heading ==\nThe body of the law.", "MainHeading:Only Heading|Normal:The body of the law.")]
         [InlineData("== Part One ==\nText A.\n=== Section One ===\nText B.\n==== Detail One ====\nText C.\n== Part Two ==\nText D.",
             "MainHeading:Part One|Normal:Text A.|SubHeading:Section One|Normal:Text B.|SubSubHeading:Detail One|Normal:Text C.|MainHeading:Part Two|Normal:Text D.")]
+        [InlineData("== Part ==\nText A.\n=== Rights ===\nText B.\n== Rights ==\nText C.\n== Part ==\nText D.",
+            "MainHeading:Part|Normal:Text A.|SubHeading:Rights|Normal:Text B.|MainHeading:Rights|Normal:Text C.|MainHeading:Part|Normal:Text D.")]
         public void HeadingsAndTextComeInTheOrderOfTheText(string content, string expected)
         {
             var ordered = Helper.GetOrderedSequence(null, content.WikiMarkUpRemove(), content);

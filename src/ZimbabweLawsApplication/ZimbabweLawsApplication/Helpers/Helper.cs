@@ -106,7 +106,7 @@ namespace ZimbabweLawsApplication.Helpers
                         OrderedHeadingRepLawContent headingRepLawContent = new OrderedHeadingRepLawContent();
                         headingRepLawContent.Heading = heading;
                         headingRepLawContent.TypesOfHeading = TypesOfRepLawHeading.MainHeading;
-                        headingRepLawContent.StartPositionOfHeading = replawRawContent.IndexOf(heading);
+                        headingRepLawContent.StartPositionOfHeading = Regex.Matches(replawRawContent, "(?<!=)" + Regex.Escape(heading) + "(?!=)")[fullList.Count(h => h.Heading == heading)].Index;
                         fullList.Add(headingRepLawContent);
                     }
                 }
@@ -119,7 +119,7 @@ namespace ZimbabweLawsApplication.Helpers
                         OrderedHeadingRepLawContent headingRepLawContent = new OrderedHeadingRepLawContent();
                         headingRepLawContent.Heading = heading;
                         headingRepLawContent.TypesOfHeading = TypesOfRepLawHeading.SubHeading;
-                        headingRepLawContent.StartPositionOfHeading = replawRawContent.IndexOf(heading);
+                        headingRepLawContent.StartPositionOfHeading = Regex.Matches(replawRawContent, "(?<!=)" + Regex.Escape(heading) + "(?!=)")[fullList.Count(h => h.Heading == heading)].Index;
                         fullList.Add(headingRepLawContent);
                     }
                 }
@@ -132,7 +132,7 @@ namespace ZimbabweLawsApplication.Helpers
                         OrderedHeadingRepLawContent headingRepLawContent = new OrderedHeadingRepLawContent();
                         headingRepLawContent.Heading = heading;
                         headingRepLawContent.TypesOfHeading = TypesOfRepLawHeading.SubSubHeading;
-                        headingRepLawContent.StartPositionOfHeading = replawRawContent.IndexOf(heading);
+                        headingRepLawContent.StartPositionOfHeading = Regex.Matches(replawRawContent, "(?<!=)" + Regex.Escape(heading) + "(?!=)")[fullList.Count(h => h.Heading == heading)].Index;
                         fullList.Add(headingRepLawContent);
                     }
                 }
