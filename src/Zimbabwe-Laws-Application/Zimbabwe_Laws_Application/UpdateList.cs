@@ -238,7 +238,8 @@ namespace ZimbabweLawsApplication
             else
             {
                 lnlaRoot.AddView(ViewsHelper.GetTextView(this, "No Updates have been made available at the moment", Color.White, Helper.LayoutParamsHelp.MatchParent, Helper.LayoutParamsHelp.WrapContent, false, new List<int> { 10, 10, 10, 10 }, false));
-
+                lblHeading.Text = "Online Updates";
+                progressBar.Visibility = ViewStates.Gone;
             }
 
 
