@@ -334,8 +334,7 @@ namespace ZimbabweLawsApplication.Helpers
                         ReplawTitle = RepLawContentToSearch.Title
                     });
 
-                    contentToSearch = contentToSearch.Remove(index, m.Value.Length);
-                    m = Regex.Match(contentToSearch, processedExpression, RegexOptions.IgnoreCase);
+                    m = m.NextMatch();
                 }
 
             }
