@@ -182,7 +182,7 @@ namespace ZimbabweLawsApplication.Helpers
             Button button = new Button(activity);
             button.Text = buttonName;
             button.LayoutParameters = layoutParams;
-            button.SetBackgroundResource(2130837506);
+            button.SetBackgroundResource(Resource.Drawable.button_blue_nopadding);
             button.SetTextColor(Color.White);
             if(isCatergoryCalling)
             {
@@ -217,28 +217,30 @@ namespace ZimbabweLawsApplication.Helpers
 
         private static async void Button_ClickForUpdateCalling(object sender, System.EventArgs e)
         {
+            Activity activity = activityGlobal;
+            string idForProduct = idForProductGlobal;
             try
             {
-                System.Threading.Tasks.Task<string> downloadTask = new System.Threading.Tasks.Task<string>(DownloadStringUpdate);
+                System.Threading.Tasks.Task<string> downloadTask = new System.Threading.Tasks.Task<string>(() => DownloadStringUpdate(idForProduct));
                 downloadTask.Start();
                 string jsonFeed = await downloadTask;
                 JsonRepLawUpdateModel data = new JsonRepLawUpdateModel();
                 Newtonsoft.Json.JsonConvert.PopulateObject(jsonFeed, data);
-                Helper.UpdateProccess(activityGlobal, data);
-                Helper.DialogWithEndActivity(activityGlobal, "Your update has been successfully installed", "UPDATE INSTALLED", "Close");
+                Helper.UpdateProccess(activity, data);
+                Helper.DialogWithEndActivity(activity, "Your update has been successfully installed", "UPDATE INSTALLED", "Close");
             }
             catch (System.Exception)
             {
-                Helper.DialogWithEndActivity(activityGlobal, "Failed to retrieve update", "ERROR OCCURED", "Close");
+                Helper.DialogWithEndActivity(activity, "Failed to retrieve update", "ERROR OCCURED", "Close");
             }
         }
 
-        public static string DownloadStringUpdate()
+        public static string DownloadStringUpdate(string idForProduct)
         {
             string jsonFeed = "";
             using (System.Net.WebClient client = new System.Net.WebClient())
             {
-                string url = MyEnvironment.UpdateUrl + idForProductGlobal;
+                string url = MyEnvironment.UpdateUrl + idForProduct;
                 System.Uri URL = new System.Uri(url);
                 client.DownloadStringCompleted += (x, y) =>
                 {
@@ -267,7 +269,7 @@ namespace ZimbabweLawsApplication.Helpers
             Button button = new Button(context);
             button.Text = buttonName;
             button.LayoutParameters = layoutParams;
-            button.SetBackgroundResource(2130837505);
+            button.SetBackgroundResource(Resource.Drawable.button_blue);
             button.SetTextColor(Color.White);
             button.SetCompoundDrawablesWithIntrinsicBounds(myDrawable, null, null, null);
             button.SetMinHeight(70);
@@ -305,7 +307,7 @@ namespace ZimbabweLawsApplication.Helpers
             Button button = new Button(context);
             button.Text = buttonName;
             button.LayoutParameters = layoutParams;
-            button.SetBackgroundResource(2130837505);
+            button.SetBackgroundResource(Resource.Drawable.button_blue);
             button.SetTextColor(Color.White);
             button.SetCompoundDrawablesWithIntrinsicBounds(myDrawable, null, null, null);
             button.SetMinHeight(125);
