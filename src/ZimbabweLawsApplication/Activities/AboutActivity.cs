@@ -21,7 +21,6 @@ namespace ZimbabweLawsApplication
 
         UserSettings currentSettings;
         bool hideActionBarGinger;
-        LinearLayout lnlaActionGinger;
         protected override void OnCreate (Bundle savedInstanceState)
 		{
             currentSettings = Database.GetSettings(this);

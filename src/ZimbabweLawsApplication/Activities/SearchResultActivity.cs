@@ -28,7 +28,6 @@ namespace ZimbabweLawsApplication
         ProgressBar progressBar;
         LinearLayout lnlaRoot;
         ScrollView scrRoot;
-        List<int> currentIndexOfSearchResultsDisplayd;
         Button btnNext;
         Button btnPrevious;
         TextView lblHeading;

@@ -36,8 +36,6 @@ namespace ZimbabweLawsApplication
 
             try
             {
-                DateTime dt = DateTime.Now;
-
                 progressBar = FindViewById<ProgressBar>(Resource.Id.progressBar);
                 progressBar.Visibility = ViewStates.Invisible;
 
@@ -128,9 +126,7 @@ namespace ZimbabweLawsApplication
             {
                 UserSettings currentSettings = Database.GetSettings(this);
 
-                var currentSecond = DateTime.Now.Second;
-
-                if ((int)Android.OS.Build.VERSION.SdkInt >= (int)BuildVersionCodes.JellyBean)
+                if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.JellyBean)
                 {
                     currentSettings.IsHigherThanJellyBean = true;
                 }

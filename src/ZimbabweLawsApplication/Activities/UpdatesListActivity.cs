@@ -69,8 +69,7 @@ namespace ZimbabweLawsApplication
 
         private string GetdataString()
         {
-            string replaws = MyEnvironment.UpdateListUrl;
-            return Helper.GetJsonWeb(this, replaws);
+            return Helper.GetJsonWeb(this, MyEnvironment.UpdateListUrl);
 
         }
 

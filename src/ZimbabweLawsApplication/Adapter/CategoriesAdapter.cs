@@ -47,7 +47,6 @@ namespace ZimbabweLawsApplication.Adapter
             }
 
             var nameText = row.FindViewById<TextView>(Resource.Id.AltReplawListItem_NameTextView);
-            var mainLl = row.FindViewById<LinearLayout>(Resource.Id.AltReplawListItem_MainLinearLayout);
 
             nameText.Text = items[position].Name;
 

@@ -384,11 +384,7 @@ namespace ZimbabweLawsApplication.DatabaseR
         {
             var dbCatData = GetAllCatergories(activity);
 
-            var returnVal = "";
-
-            returnVal = dbCatData.First(c => c.Id == catergoryId).Name;
-
-            return returnVal;
+            return dbCatData.First(c => c.Id == catergoryId).Name;
         }
 
         public static void InsertCatergory(Activity activity, RepLawCategories catergoryToSave)

@@ -216,7 +216,7 @@ namespace ZimbabweLawsApplication.Helpers
                                 }
 
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
 
                             }
@@ -229,12 +229,9 @@ namespace ZimbabweLawsApplication.Helpers
 
                 return finalList;
             }
-            catch (Exception exp)
+            catch (Exception)
             {
                 DialogWithEndActivity(activity, "Failed to arrange headings for the RepLaw", "ERROR OCCURED", "Close");
-                List<OrderedHeadingRepLawContent> fullList = new List<OrderedHeadingRepLawContent>();
-
-                fullList.Add(new OrderedHeadingRepLawContent { Heading = "ERROR", StartPositionOfHeading = 1, TypesOfHeading = TypesOfRepLawHeading.Normal });
                 return null;
             }
         }
@@ -458,7 +455,7 @@ namespace ZimbabweLawsApplication.Helpers
 
                 return repLawNamesJson;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 DialogWithEndActivity(activity, "An error occured whilst trying to download a list of available updates, please ensure you have a working data plan.");
                 return "";
