@@ -85,16 +85,16 @@ namespace ZimbabweLawsApplication
                 RelativeLayout twitterLayout = FindViewById<RelativeLayout>(Resource.Id.twitterLayout);
                 twitterLayout.Click += delegate
                 {
-                    Android.Net.Uri facebook = Android.Net.Uri.Parse("https://twitter.com/ExampleOrg");
-                    Intent i = new Intent(Intent.ActionView, facebook);
+                    Android.Net.Uri twitter = Android.Net.Uri.Parse("https://twitter.com/ExampleOrg");
+                    Intent i = new Intent(Intent.ActionView, twitter);
                     StartActivity(i);
                 };
 
                 RelativeLayout otherApps = FindViewById<RelativeLayout>(Resource.Id.otherApps);
                 otherApps.Click += delegate
                 {
-                    Android.Net.Uri facebook = Android.Net.Uri.Parse("https://play.google.com/store/apps/details?id=org.example.otherapp");
-                    Intent i = new Intent(Intent.ActionView, facebook);
+                    Android.Net.Uri otherApp = Android.Net.Uri.Parse("https://play.google.com/store/apps/details?id=org.example.otherapp");
+                    Intent i = new Intent(Intent.ActionView, otherApp);
                     StartActivity(i);
                 };
             }

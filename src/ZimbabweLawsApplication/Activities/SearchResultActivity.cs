@@ -101,16 +101,16 @@ namespace ZimbabweLawsApplication
                 RelativeLayout twitterLayout = FindViewById<RelativeLayout>(Resource.Id.twitterLayout);
                 twitterLayout.Click += delegate
                 {
-                    Android.Net.Uri facebook = Android.Net.Uri.Parse("https://twitter.com/ExampleOrg");
-                    Intent i = new Intent(Intent.ActionView, facebook);
+                    Android.Net.Uri twitter = Android.Net.Uri.Parse("https://twitter.com/ExampleOrg");
+                    Intent i = new Intent(Intent.ActionView, twitter);
                     StartActivity(i);
                 };
 
                 RelativeLayout otherApps = FindViewById<RelativeLayout>(Resource.Id.otherApps);
                 otherApps.Click += delegate
                 {
-                    Android.Net.Uri facebook = Android.Net.Uri.Parse("https://play.google.com/store/apps/details?id=org.example.otherapp");
-                    Intent i = new Intent(Intent.ActionView, facebook);
+                    Android.Net.Uri otherApp = Android.Net.Uri.Parse("https://play.google.com/store/apps/details?id=org.example.otherapp");
+                    Intent i = new Intent(Intent.ActionView, otherApp);
                     StartActivity(i);
                 };
             }
@@ -179,19 +179,19 @@ namespace ZimbabweLawsApplication
             List<RepLaw> repLaws = Database.GetAllRepLaws(this);
             List<List<SearchResult>> initial = new List<List<SearchResult>>();
 
-            foreach (var lawHeadder in repLaws)
+            foreach (var repLaw in repLaws)
             {
-                initial.Add(Helper.SearchContent(this, searchTerm, lawHeadder));
+                initial.Add(Helper.SearchContent(this, searchTerm, repLaw));
             }
 
             List<List<SearchResult>> filteredWithData = new List<List<SearchResult>>();
-            foreach (var lawHeadder in initial)
+            foreach (var lawResults in initial)
             {
-                if (lawHeadder != null)
+                if (lawResults != null)
                 {
-                    if (lawHeadder.Count > 0)
+                    if (lawResults.Count > 0)
                     {
-                        filteredWithData.Add(lawHeadder);
+                        filteredWithData.Add(lawResults);
                     }
                 }
             }
@@ -199,11 +199,11 @@ namespace ZimbabweLawsApplication
             List<SearchResult> finalSerachResult = new List<SearchResult>();
             if (filteredWithData.Count > 0)
             {
-                foreach (var lawHeadder in filteredWithData)
+                foreach (var lawResults in filteredWithData)
                 {
-                    if (lawHeadder.Count > 0)
+                    if (lawResults.Count > 0)
                     {
-                        foreach (var item in lawHeadder)
+                        foreach (var item in lawResults)
                         {
                             finalSerachResult.Add(item);
                         }
