@@ -151,7 +151,7 @@ namespace ZimbabweLawsApplication.Helpers
                 {
                     if (heading.TypesOfHeading == TypesOfRepLawHeading.MainHeading)
                     {
-                        layout.AddView(GetTextView(activity, heading.Heading, Color.Rgb(0, 0, 0), Helper.LayoutParamsHelp.MatchParent, Helper.LayoutParamsHelp.WrapContent, true, new List<int> { 0, 35, 0, 0 }, false));
+                        layout.AddView(GetTextView(activity, heading.Heading, Color.Black, Helper.LayoutParamsHelp.MatchParent, Helper.LayoutParamsHelp.WrapContent, true, new List<int> { 0, 35, 0, 0 }, false));
                         continue;
                     }
                     if(heading.TypesOfHeading == TypesOfRepLawHeading.SubHeading)
