@@ -23,13 +23,13 @@ namespace ZimbabweLawsApplication
     [Activity(Label = "Updates", Theme = "@style/CustomActionTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class UpdatesListActivity : Activity
     {
-        private Android.Widget.ScrollView scrRoot;
-        private Android.Widget.LinearLayout lnlaRoot;
-        private Android.Widget.TextView lblHeading;
-        private Android.Widget.Button btnNext;
-        private Android.Widget.Button btnPrevious;
-        private System.Collections.Generic.List<InstalledUpdates> installedUpdates;
-        System.Collections.Generic.List<Model.NonEntity.SearchResult> updateListAsSearchResult;
+        private ScrollView scrRoot;
+        private LinearLayout lnlaRoot;
+        private TextView lblHeading;
+        private Button btnNext;
+        private Button btnPrevious;
+        private List<InstalledUpdates> installedUpdates;
+        List<SearchResult> updateListAsSearchResult;
         private ProgressBar progressBar;
         private string jsonStringUpdateListData;
         private bool hideActionBarGinger;
@@ -129,10 +129,10 @@ namespace ZimbabweLawsApplication
         }
 
 
-        private System.Collections.Generic.List<SearchResult> SortData()
+        private List<SearchResult> SortData()
         {
 
-            var searchResults = new System.Collections.Generic.List<SearchResult>();
+            var searchResults = new List<SearchResult>();
             var jsonUpdateList = new JsonUpdateList();
             JsonConvert.PopulateObject(jsonStringUpdateListData, jsonUpdateList);
 
@@ -197,15 +197,15 @@ namespace ZimbabweLawsApplication
 
             progressBar = FindViewById<ProgressBar>(Resource.Id.progressPdfList);
             progressBar.Visibility = ViewStates.Visible;
-            scrRoot = FindViewById<Android.Widget.ScrollView>(Resource.Id.scrlaMain);
-            lnlaRoot = FindViewById<Android.Widget.LinearLayout>(Resource.Id.lnlaMain);
-            lblHeading = FindViewById<Android.Widget.TextView>(Resource.Id.lblHeadingUpdate);
+            scrRoot = FindViewById<ScrollView>(Resource.Id.scrlaMain);
+            lnlaRoot = FindViewById<LinearLayout>(Resource.Id.lnlaMain);
+            lblHeading = FindViewById<TextView>(Resource.Id.lblHeadingUpdate);
             lblHeading.Text = "Connecting to the Internet, Please wait";
-            btnNext = FindViewById<Android.Widget.Button>(Resource.Id.btnNextRepLaw);
+            btnNext = FindViewById<Button>(Resource.Id.btnNextRepLaw);
             btnNext.Visibility = ViewStates.Gone;
-            btnPrevious = FindViewById<Android.Widget.Button>(Resource.Id.btnPreviousRepLaw);
+            btnPrevious = FindViewById<Button>(Resource.Id.btnPreviousRepLaw);
             btnPrevious.Visibility = ViewStates.Gone;
-            updateListAsSearchResult = new System.Collections.Generic.List<SearchResult>();
+            updateListAsSearchResult = new List<SearchResult>();
             installedUpdates = Database.GetInstalledUpdates(this);
             jsonStringUpdateListData = "";
             var data = new Task<string>(GetdataString);
@@ -214,8 +214,8 @@ namespace ZimbabweLawsApplication
 
             if (jsonStringUpdateListData != null && jsonStringUpdateListData.Length > 0)
             {
-                updateListAsSearchResult = new System.Collections.Generic.List<SearchResult>();
-                var list = new Task<System.Collections.Generic.List<SearchResult>>(SortData);
+                updateListAsSearchResult = new List<SearchResult>();
+                var list = new Task<List<SearchResult>>(SortData);
                 list.Start();
                 updateListAsSearchResult = await list;
 

@@ -51,7 +51,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection matchViewSubScollection = Regex.Matches(modifiedMarkup, expSubSubTitleMarkupCount);
             if (matchViewSubScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in matchViewSubScollection)
+                foreach (Match match in matchViewSubScollection)
                 {
                     subSubTitleMatches.Add(match.Value);
                     modifiedMarkup = modifiedMarkup.Replace(match.Value, "");
@@ -63,7 +63,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection matchViewScollection = Regex.Matches(modifiedMarkup, expSubTitleMarkupCount);
             if (matchViewScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in matchViewScollection)
+                foreach (Match match in matchViewScollection)
                 {
                     subTitleMatches.Add(match.Value);
                     modifiedMarkup = modifiedMarkup.Replace(match.Value, "");
@@ -75,7 +75,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection matchViewTitleScollection = Regex.Matches(modifiedMarkup, expTitleMarkupCount);
             if (matchViewTitleScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in matchViewTitleScollection)
+                foreach (Match match in matchViewTitleScollection)
                 {
                     titleMatches.Add(match.Value);
                 }
@@ -293,7 +293,7 @@ namespace ZimbabweLawsApplication.Helpers
             string contentToSearch = RepLawContentToSearch.ReplawRawContent.ToUpper();
             string termToSearch = searchTerm.ToUpper().Trim();
             string processedExpression = string.Format(@"\b{0}\b", Regex.Escape(termToSearch));
-            System.Text.RegularExpressions.Match m = Regex.Match(contentToSearch, processedExpression, RegexOptions.IgnoreCase);
+            Match m = Regex.Match(contentToSearch, processedExpression, RegexOptions.IgnoreCase);
 
             if (m.Success)
             {
@@ -350,7 +350,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection forMatchViewSubScollection = Regex.Matches(markupToSort, forExpSubSubTitleMarkupCount);
             if (forMatchViewSubScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in forMatchViewSubScollection)
+                foreach (Match match in forMatchViewSubScollection)
                 {
                     string modifictionString = match.Value.Replace("====", "");
                     modifictionString = modifictionString.Insert(0, "\n");
@@ -364,7 +364,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection forMatchViewScollection = Regex.Matches(markupToSort, forexpSubTiltleMarkupCount);
             if (forMatchViewScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in forMatchViewScollection)
+                foreach (Match match in forMatchViewScollection)
                 {
                     string modifictionString = match.Value.Replace("===", "");
                     modifictionString = modifictionString.Insert(0, "\n");
@@ -378,7 +378,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection forMatchViewTitleScollection = Regex.Matches(markupToSort, forexpTitleMarkupCount);
             if (forMatchViewTitleScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in forMatchViewTitleScollection)
+                foreach (Match match in forMatchViewTitleScollection)
                 {
                     string modifictionString = match.Value.Replace("==", "");
                     modifictionString = modifictionString.Insert(0, "\n");
@@ -399,7 +399,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection oneForMatchViewSubScollection = Regex.Matches(markupToSort, oneForExpSubSubTitleMarkupCount);
             if (oneForMatchViewSubScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in oneForMatchViewSubScollection)
+                foreach (Match match in oneForMatchViewSubScollection)
                 {
                     string modifictionString = match.Value.Replace("====", "");
                     modifictionString = modifictionString.Insert(0, "\n");
@@ -413,7 +413,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection oneForMatchViewScollection = Regex.Matches(markupToSort, oneForexpSubTiltleMarkupCount);
             if (oneForMatchViewScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in oneForMatchViewScollection)
+                foreach (Match match in oneForMatchViewScollection)
                 {
                     string modifictionString = match.Value.Replace("===", "");
                     modifictionString = modifictionString.Insert(0, "\n");
@@ -426,7 +426,7 @@ namespace ZimbabweLawsApplication.Helpers
             MatchCollection oneForMatchViewTitleScollection = Regex.Matches(markupToSort, oneForexpTitleMarkupCount);
             if (oneForMatchViewTitleScollection.Count > 0)
             {
-                foreach (System.Text.RegularExpressions.Match match in oneForMatchViewTitleScollection)
+                foreach (Match match in oneForMatchViewTitleScollection)
                 {
                     string modifictionString = match.Value.Replace("==", "");
                     modifictionString = modifictionString.Insert(0, "\n");
